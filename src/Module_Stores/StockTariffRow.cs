@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data;
 using FO.Data;
-using System.Data.SqlClient;
 using System.Data.Common;
 
 namespace FO.Module_Stores

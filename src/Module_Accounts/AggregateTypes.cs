@@ -1,0 +1,8 @@
+namespace FO.Module_Accounts
+{
+    public enum AggregateTypes
+    {
+        Engine,
+        Propeller
+    }
+}

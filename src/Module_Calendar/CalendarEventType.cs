@@ -1,0 +1,6 @@
+namespace FO.Module_Calendar {
+	public enum CalendarEventType {
+		Generic,
+		AirplaneReservation
+	}
+}
