@@ -11,10 +11,17 @@ namespace FO.Tests {
 	using Microsoft.Data.Sqlite;
 	using Xunit;
 
-	public class DatabaseTests {
+	public class DatabaseTests : IDisposable {
+		readonly string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+
 		public DatabaseTests() {
-			DataManager.ConnectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+			DataManager.ConnectionString = "Data Source=" + path;
 			DataManager.CreateSchema();
+		}
+
+		public void Dispose() {
+			SqliteConnection.ClearAllPools();
+			File.Delete(path);
 		}
 
 		static object Execute(string sql, params object[] values) {
