@@ -49,11 +49,12 @@ namespace FO.Print {
 		}
 		/// <summary>
 		/// Clearing right after capture lets the report run unbound until RestoreState puts the
-		/// data source back.
+		/// data source back; an uncaptured data source is left bound.
 		/// </summary>
 		public static FOReportState GetAndResetState(XtraReport rep, FOReportStateContentType contentType = FOReportStateContentType.All) {
 			FOReportState state = GetState(rep, contentType);
-			ResetState(rep);
+			if( (contentType & FOReportStateContentType.DataSource) == FOReportStateContentType.DataSource )
+				ResetState(rep);
 			return state;
 		}
 		public static void ResetState(XtraReport rep) {

@@ -27,6 +27,10 @@ namespace FO.Tests {
 			Assert.Equal("Detail", IFOReportHelper.GetDefaultDetailBand(rep).Name);
 			Assert.True(IFOReportHelper.ContainsBand(rep, new Band { Name = "Header" }));
 			Assert.False(IFOReportHelper.ContainsBand(rep, new Band { Name = "Footer" }));
+
+			IFOReportHelper.GetAndResetState(rep, FOReportStateContentType.Parameters);
+			Assert.Equal("data", rep.DataSource);
+			Assert.Equal("tbl", rep.DataMember);
 		}
 	}
 }
