@@ -32,11 +32,11 @@ namespace FO.Module_Lists {
         public void SetValidPeriodToTariffTable(DataTable tblTariffs, string idField) {
             foreach(DataRow row in tblTariffs.UndeletedRows()) {
                 var id = DataUtility.ConvertField<string>(row, idField);
-                var tarTanRow = GetTariff(id);
+                var tariffRow = GetTariff(id);
                 // Rows with no matching tariff keep whatever period they already had.
-                if(tarTanRow != null) {
-                    row[colValidFrom.ColumnName] = tarTanRow[colValidFrom];
-                    row[colValidTo.ColumnName] = tarTanRow[colValidTo];
+                if(tariffRow != null) {
+                    row[colValidFrom.ColumnName] = tariffRow[colValidFrom];
+                    row[colValidTo.ColumnName] = tariffRow[colValidTo];
                 }
             }
         }
