@@ -54,10 +54,9 @@ namespace FO.Module_Lists
 
         public AirplaneInitialStateTypeDataTable()
         {
-            var cols = new[] { colAirplaneInitialStateTypeID, colTypeName, colAggregateTypeID, colIsFromOverhaul };
             // Columns are added in this order, so positional access to row values follows it: id,
             // name, aggregate type, overhaul flag.
-            Columns.AddRange(cols);
+            Columns.AddRange(new[] { colAirplaneInitialStateTypeID, colTypeName, colAggregateTypeID, colIsFromOverhaul });
             TableName = TABLE_NAME;
         }
         #endregion
