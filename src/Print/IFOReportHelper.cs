@@ -12,9 +12,6 @@ namespace FO.Print {
 	/// parameters.
 	/// </summary>
 	public static class IFOReportHelper {
-		#region Static
-
-		#endregion
 		#region IFOReport
 
 		public static string GetIdentification(XtraReport rep) {
